@@ -1,0 +1,44 @@
+using Ixvera.Proglibs.Ipc2;
+using System.IO;
+using Ixvera.Proglibs.Dus;
+
+// GENERATED FILE - DO NOT EDIT
+
+namespace Ixvera.IFace.Sheelai
+{
+    /// <summary>
+    /// Contains methods to handle marshalling/unmarshalling of int objects. This is required for sending and receiving objects to and from the server.
+    /// </summary>
+    internal static class IntMarshaller
+    {
+        /// <summary>
+        /// Obtains the size of value in bytes.
+        /// </summary>
+        internal static int SizeOf(int value)
+        {
+            return sizeof(int);
+        }
+
+        /// <summary>
+        /// Encodes an object instance into a BinaryWriter.
+        /// </summary>
+        /// <param name="toSend">The binary writer to send the object to.</param>
+        /// <param name="value">The object to encode.</param>
+        /// <param name="ch">The connection on which to send the object.</param>
+        internal static void Encode(System.IO.BinaryWriter toSend, int value, ConnectionHandler ch)
+        {
+            toSend.Write(value);
+        }
+
+        /// <summary>
+        /// Decodes an object instance from BinaryReader data.
+        /// </summary>
+        /// <param name="data">The binary reader containing the object data.</param>
+        /// <param name="ch">The connection on which the object was received.</param>
+        /// <returns>The decoded object.</returns>
+        internal static int Decode(System.IO.BinaryReader data, ConnectionHandler ch)
+        {
+            return data.ReadInt32();
+        }
+    }
+}

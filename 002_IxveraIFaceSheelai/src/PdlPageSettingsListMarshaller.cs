@@ -1,0 +1,48 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using Ixvera.Proglibs.Ipc2;
+
+namespace Ixvera.IFace.Sheelai {
+public static class PdlPageSettingsListMarshaller {
+    /// <summary>
+    /// 4-byte count prefix plus each entry's encoded size; an empty list takes just 4 bytes.
+    /// </summary>
+    public static int SizeOf(List<PdlPageSettings> value) {
+        var sum = 4;
+        foreach(var item in value)
+            sum += PdlPageSettingsMarshaller.SizeOf(item);
+        return sum;
+    }
+    public static void Encode(BinaryWriter toSend, List<PdlPageSettings> pdlPageSettingsList, ConnectionHandler ch) {
+        // Copies the list first so the written count and entries cannot drift apart if the source
+        // changes.
+        var slot0 = new List<PdlPageSettings>(pdlPageSettingsList);
+        var nbrRecords = slot0.Count;
+        toSend.Write(nbrRecords);
+        foreach (var item in slot0) {
+            PdlPageSettingsMarshaller.Encode(toSend, item, ch);
+        }
+    }
+    public static List<PdlPageSettings> Decode(BinaryReader data, ConnectionHandler ch) {
+        var recordsCount = data.ReadInt32();
+        var result = new List<PdlPageSettings>(InitialCapacity(data, recordsCount));
+        for (int i = 0; i < recordsCount; i++) {
+            result.Add(PdlPageSettingsMarshaller.Decode(data, ch));
+        }
+        return result;
+    }
+    /// <summary>
+    /// A negative count throws; otherwise capacity is the smaller of count and bytes left, or 0
+    /// when the stream cannot seek.
+    /// </summary>
+    private static int InitialCapacity(BinaryReader data, int recordsCount) {
+        if (recordsCount < 0)
+            throw new InvalidDataException("Invalid record count: " + recordsCount);
+        var stream = data.BaseStream;
+        if (!stream.CanSeek)
+            return 0;
+        return (int)Math.Min(recordsCount, Math.Max(0L, stream.Length - stream.Position));
+    }
+}
+}
