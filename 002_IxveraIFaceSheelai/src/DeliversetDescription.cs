@@ -43,7 +43,7 @@ namespace Ixvera.IFace.Sheelai {
 			int value = 0;
 
 			if (PdlPagesList != null) {
-				value = value ^ PdlPagesList.GetHashCode();
+				value = value ^ PdlPagesList.Count.GetHashCode();
 			}
 
 			value = value ^ DeliversetSettingsIndex.GetHashCode();

@@ -69,7 +69,7 @@ namespace Ixvera.IFace.Sheelai {
 		}
 
 		public override int GetHashCode() {
-			// List members contribute List.GetHashCode, which is identity-based.
+			// List members contribute only their count, so equal lists give equal hashes.
 			int value = 0;
 
 			value = value ^ JobId.GetHashCode();
@@ -79,15 +79,15 @@ namespace Ixvera.IFace.Sheelai {
 			}
 
 			if (UniqueDeliversetSettings != null) {
-				value = value ^ UniqueDeliversetSettings.GetHashCode();
+				value = value ^ UniqueDeliversetSettings.Count.GetHashCode();
 			}
 
 			if (UniquePdlPageSettings != null) {
-				value = value ^ UniquePdlPageSettings.GetHashCode();
+				value = value ^ UniquePdlPageSettings.Count.GetHashCode();
 			}
 
 			if (Deliversets != null) {
-				value = value ^ Deliversets.GetHashCode();
+				value = value ^ Deliversets.Count.GetHashCode();
 			}
 
 			return value;

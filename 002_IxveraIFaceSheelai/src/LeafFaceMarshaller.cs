@@ -19,7 +19,7 @@ namespace Ixvera.IFace.Sheelai
              + Ixvera.IFace.Sheelai.LeafMarshaller.SizeOf(value.Leaf)
              + Ixvera.IFace.Sheelai.FaceMarshaller.SizeOf(value.Face)
              + 1
-             + (value.ImpositionIndex == null ? 0 : Proglibs.Ipc2.IntMarshaller.SizeOf(value.ImpositionIndex.Value))
+             + (value.ImpositionIndex == null ? 0 : IntMarshaller.SizeOf(value.ImpositionIndex.Value))
       ;
     }
 
@@ -35,7 +35,7 @@ namespace Ixvera.IFace.Sheelai
       toSend.Write(field_ImpositionIndex != null);
       if (field_ImpositionIndex != null)
       {
-        Proglibs.Ipc2.IntMarshaller.Encode(toSend, field_ImpositionIndex.Value, ch);
+        IntMarshaller.Encode(toSend, field_ImpositionIndex.Value, ch);
       }
 
     }
@@ -48,7 +48,7 @@ namespace Ixvera.IFace.Sheelai
       bool isOjbNull_ImpositionIndex = !data.ReadBoolean();
       if (!isOjbNull_ImpositionIndex)
       {
-        item.ImpositionIndex = Proglibs.Ipc2.IntMarshaller.Decode(data, ch);
+        item.ImpositionIndex = IntMarshaller.Decode(data, ch);
       }
 
       return item;

@@ -20,7 +20,7 @@ namespace Ixvera.IFace.Sheelai
              + Ixvera.IFace.Sheelai.SizeMarshaller.SizeOf(value.Size)
              + Ixvera.IFace.Sheelai.TransformationMarshaller.SizeOf(value.CtmToSheet)
              + 1
-             + (value.LeafShapePath == null ? 0 : Proglibs.Ipc2.StringMarshaller.SizeOf(value.LeafShapePath))
+             + (value.LeafShapePath == null ? 0 : StringMarshaller.SizeOf(value.LeafShapePath))
       ;
     }
 
@@ -44,7 +44,7 @@ namespace Ixvera.IFace.Sheelai
       toSend.Write(field_LeafShapePath != null);
       if (field_LeafShapePath != null)
       {
-        Proglibs.Ipc2.StringMarshaller.Encode(toSend, field_LeafShapePath, ch);
+        StringMarshaller.Encode(toSend, field_LeafShapePath, ch);
       }
 
     }
@@ -58,7 +58,7 @@ namespace Ixvera.IFace.Sheelai
       bool isOjbNull_LeafShapePath = !data.ReadBoolean();
       if (!isOjbNull_LeafShapePath)
       {
-        item.LeafShapePath = Proglibs.Ipc2.StringMarshaller.Decode(data, ch);
+        item.LeafShapePath = StringMarshaller.Decode(data, ch);
       }
 
       return item;

@@ -43,7 +43,7 @@ namespace Ixvera.IFace.Sheelai {
 			int value = 0;
 
 			if (PdlPageIds != null) {
-				value = value ^ PdlPageIds.GetHashCode();
+				value = value ^ PdlPageIds.Count.GetHashCode();
 			}
 
 			value = value ^ PdlPageSettingsIndex.GetHashCode();

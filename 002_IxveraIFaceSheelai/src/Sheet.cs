@@ -124,8 +124,8 @@ public override int GetHashCode() {
 		returnValue ^= PageSource.GetHashCode();
 	}
 	if (UnusedPdlPageIds != null) {
-		// This uses the list object's own hash, while == compares the elements.
-		returnValue ^= UnusedPdlPageIds.GetHashCode();
+		// Only the list count is hashed, so equal lists give equal hashes.
+		returnValue ^= UnusedPdlPageIds.Count.GetHashCode();
 	}
 	if (Front != null) {
 		returnValue ^= Front.GetHashCode();

@@ -31,7 +31,7 @@ namespace Ixvera.IFace.Sheelai
              + (value.Folding == null ? 0 : Ixvera.IFace.Sheelai.FoldTypeMarshaller.SizeOf(value.Folding.Value))
              + Ixvera.IFace.Sheelai.MediaSourceMarshaller.SizeOf(value.MediaSource)
              + 1
-             + (value.PageSource == null ? 0 : Proglibs.Ipc2.IntMarshaller.SizeOf(value.PageSource.Value))
+             + (value.PageSource == null ? 0 : IntMarshaller.SizeOf(value.PageSource.Value))
              + Ixvera.IFace.Sheelai.PdlPageIdListMarshaller.SizeOf(value.UnusedPdlPageIds)
              + 1
              + (value.Front == null ? 0 : Ixvera.IFace.Sheelai.ImpositionMarshaller.SizeOf(value.Front))
@@ -39,9 +39,9 @@ namespace Ixvera.IFace.Sheelai
              + (value.Back == null ? 0 : Ixvera.IFace.Sheelai.ImpositionMarshaller.SizeOf(value.Back))
              + Ixvera.IFace.Sheelai.SheetMarksMarshaller.SizeOf(value.SheetMarksFront)
              + Ixvera.IFace.Sheelai.SheetMarksMarshaller.SizeOf(value.SheetMarksBack)
-             + Proglibs.Ipc2.IntMarshaller.SizeOf(value.MediaColor)
+             + IntMarshaller.SizeOf(value.MediaColor)
              + 1
-             + (value.SheetShapePath == null ? 0 : Proglibs.Ipc2.StringMarshaller.SizeOf(value.SheetShapePath))
+             + (value.SheetShapePath == null ? 0 : StringMarshaller.SizeOf(value.SheetShapePath))
       ;
     }
 
@@ -77,7 +77,7 @@ namespace Ixvera.IFace.Sheelai
       toSend.Write(field_PageSource != null);
       if (field_PageSource != null)
       {
-        Proglibs.Ipc2.IntMarshaller.Encode(toSend, field_PageSource.Value, ch);
+        IntMarshaller.Encode(toSend, field_PageSource.Value, ch);
       }
 
       System.Collections.Generic.List<int> field_UnusedPdlPageIds = item.UnusedPdlPageIds;
@@ -107,12 +107,12 @@ namespace Ixvera.IFace.Sheelai
       Proglibs.Dus.Dus.Assert(field_SheetMarksBack != null, "Marshalling error: Non-optional element 'item.SheetMarksBack' in struct 'Sheet' is null!", "C:\\agent03\\_work\\1\\b\\Release_x64\\interfaces\\InterMediates\\sheelai.ifcodegen\\generated\\cs2\\sheelai\\csharp2\\src\\SheetMarshaller.cs", 85, "Encode");
       Ixvera.IFace.Sheelai.SheetMarksMarshaller.Encode(toSend, field_SheetMarksBack, ch);
       // MediaColor is a plain int and is always written, with no presence flag.
-      Proglibs.Ipc2.IntMarshaller.Encode(toSend, item.MediaColor, ch);
+      IntMarshaller.Encode(toSend, item.MediaColor, ch);
       string field_SheetShapePath = item.SheetShapePath;
       toSend.Write(field_SheetShapePath != null);
       if (field_SheetShapePath != null)
       {
-        Proglibs.Ipc2.StringMarshaller.Encode(toSend, field_SheetShapePath, ch);
+        StringMarshaller.Encode(toSend, field_SheetShapePath, ch);
       }
 
     }
@@ -143,7 +143,7 @@ namespace Ixvera.IFace.Sheelai
       bool isOjbNull_PageSource = !data.ReadBoolean();
       if (!isOjbNull_PageSource)
       {
-        item.PageSource = Proglibs.Ipc2.IntMarshaller.Decode(data, ch);
+        item.PageSource = IntMarshaller.Decode(data, ch);
       }
 
       item.UnusedPdlPageIds = Ixvera.IFace.Sheelai.PdlPageIdListMarshaller.Decode(data, ch);
@@ -161,11 +161,11 @@ namespace Ixvera.IFace.Sheelai
 
       item.SheetMarksFront = Ixvera.IFace.Sheelai.SheetMarksMarshaller.Decode(data, ch);
       item.SheetMarksBack = Ixvera.IFace.Sheelai.SheetMarksMarshaller.Decode(data, ch);
-      item.MediaColor = Proglibs.Ipc2.IntMarshaller.Decode(data, ch);
+      item.MediaColor = IntMarshaller.Decode(data, ch);
       bool isOjbNull_SheetShapePath = !data.ReadBoolean();
       if (!isOjbNull_SheetShapePath)
       {
-        item.SheetShapePath = Proglibs.Ipc2.StringMarshaller.Decode(data, ch);
+        item.SheetShapePath = StringMarshaller.Decode(data, ch);
       }
 
       return item;

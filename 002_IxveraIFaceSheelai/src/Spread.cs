@@ -162,7 +162,7 @@ namespace Ixvera.IFace.Sheelai
              + 1
              + (value.SecondLeafFace == null ? 0 : Ixvera.IFace.Sheelai.LeafFaceMarshaller.SizeOf(value.SecondLeafFace))
              + Ixvera.IFace.Sheelai.SpreadPositioningMarshaller.SizeOf(value.Positioning)
-             + Proglibs.Ipc2.BoolMarshaller.SizeOf(value.SpreadsSeparated)
+             + BoolMarshaller.SizeOf(value.SpreadsSeparated)
       ;
     }
 
@@ -183,7 +183,7 @@ namespace Ixvera.IFace.Sheelai
       }
 
       Ixvera.IFace.Sheelai.SpreadPositioningMarshaller.Encode(toSend, item.Positioning, ch);
-      Proglibs.Ipc2.BoolMarshaller.Encode(toSend, item.SpreadsSeparated, ch);
+      BoolMarshaller.Encode(toSend, item.SpreadsSeparated, ch);
     }
 
     public static Ixvera.IFace.Sheelai.Spread Decode(System.IO.BinaryReader data, ConnectionHandler ch)
@@ -202,7 +202,7 @@ namespace Ixvera.IFace.Sheelai
       }
 
       item.Positioning = Ixvera.IFace.Sheelai.SpreadPositioningMarshaller.Decode(data, ch);
-      item.SpreadsSeparated = Proglibs.Ipc2.BoolMarshaller.Decode(data, ch);
+      item.SpreadsSeparated = BoolMarshaller.Decode(data, ch);
       return item;
     }
 
