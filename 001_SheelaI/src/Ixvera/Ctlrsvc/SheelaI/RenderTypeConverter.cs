@@ -14,6 +14,7 @@ namespace Ixvera.Ctlrsvc.SheelaI
     using MarkType = Sheela.Lib.Extractor.MarkType;
     using MarkCategory = Sheela.Lib.Extractor.MarkCategory;
     using SpreadPositioning = Sheela.RenderValues.SpreadPositioning;
+    using LeafFace = Sheela.RenderValues.LeafFace;
 
     public class RenderTypeConverter : ISheelaIConverter
     {
@@ -53,7 +54,7 @@ namespace Ixvera.Ctlrsvc.SheelaI
             // first both faces get width and height exchanged; e.g. a 17 x 11 inch sheet is
             // rendered as 11 x 17. Both faces must be swapped together or front and back would
             // disagree on orientation.
-            if (sheet.MediaFeedEdge == MediaFeedEdge.LEDF)
+            if (sheet.MediaFeedEdge == MediaFeedEdge.Lef)
             {
                 front.Size = front.Size.Swapped();
                 back.Size = back.Size.Swapped();
@@ -161,12 +162,12 @@ namespace Ixvera.Ctlrsvc.SheelaI
             switch (alignment)
             {
                 case VerticalAlignment.Under:
-                    return AlignmentVertical.Under;
-                // The internal Middelbottom value corresponds to the interface's Middle; the
+                    return AlignmentVertical.Bottom;
+                // The internal Middelbottom value corresponds to the interface's Center; the
                 // reverse mapping below pairs them the same way so alignment survives a round
                 // trip.
                 case VerticalAlignment.Middelbottom:
-                    return AlignmentVertical.Middle;
+                    return AlignmentVertical.Center;
                 case VerticalAlignment.Top:
                     return AlignmentVertical.Top;
 
@@ -194,16 +195,16 @@ namespace Ixvera.Ctlrsvc.SheelaI
         {
             switch (markCategory)
             {
-                case MarkCategory.Bottom:
-                    return IFace.Sheelai.MarkCategory.Bottom;
-                case MarkCategory.CropMark:
-                    return IFace.Sheelai.MarkCategory.CropMark;
-                case MarkCategory.ImageMark:
-                    return IFace.Sheelai.MarkCategory.ImageMark;
-                case MarkCategory.None:
-                    return IFace.Sheelai.MarkCategory.None;
-                case MarkCategory.Top:
-                    return IFace.Sheelai.MarkCategory.Top;
+                case MarkCategory.Trim:
+                    return IFace.Sheelai.MarkCategory.Trim;
+                case MarkCategory.Stitch:
+                    return IFace.Sheelai.MarkCategory.Stitch;
+                case MarkCategory.Cut:
+                    return IFace.Sheelai.MarkCategory.Cut;
+                case MarkCategory.Fold:
+                    return IFace.Sheelai.MarkCategory.Fold;
+                case MarkCategory.Punch:
+                    return IFace.Sheelai.MarkCategory.Punch;
                 default:
                     throw new InvalidOperationException();
             }
@@ -213,19 +214,19 @@ namespace Ixvera.Ctlrsvc.SheelaI
         {
             switch (type)
             {
-                case ValueType.Clip:
-                    return IFace.Sheelai.ValueType.Clip;
-                // Image and Content, and Rip and Mark, are the only pairs whose names differ; the
+                // Image and PdlPage, and Rip and Mark, are the only pairs whose names differ; the
                 // inbound mapping uses the same pairs so a value converted out and back is
                 // unchanged.
                 case ValueType.Image:
-                    return IFace.Sheelai.ValueType.Content;
-                case ValueType.ImageMask:
-                    return IFace.Sheelai.ValueType.ImageMask;
+                    return IFace.Sheelai.ValueType.PdlPage;
+                case ValueType.ColorBar:
+                    return IFace.Sheelai.ValueType.ColorBar;
+                case ValueType.InfoBar:
+                    return IFace.Sheelai.ValueType.InfoBar;
                 case ValueType.Rip:
                     return IFace.Sheelai.ValueType.Mark;
-                case ValueType.ImageFromFile:
-                    return IFace.Sheelai.ValueType.ImageFromFile;
+                case ValueType.PageNumber:
+                    return IFace.Sheelai.ValueType.PageNumber;
                 default:
                     throw new InvalidOperationException();
             }
@@ -334,16 +335,16 @@ namespace Ixvera.Ctlrsvc.SheelaI
         {
             switch (type)
             {
-                case IFace.Sheelai.ValueType.Clip:
-                    return ValueType.Clip;
-                case IFace.Sheelai.ValueType.Content:
+                case IFace.Sheelai.ValueType.PdlPage:
                     return ValueType.Image;
-                case IFace.Sheelai.ValueType.ImageMask:
-                    return ValueType.ImageMask;
+                case IFace.Sheelai.ValueType.ColorBar:
+                    return ValueType.ColorBar;
+                case IFace.Sheelai.ValueType.InfoBar:
+                    return ValueType.InfoBar;
                 case IFace.Sheelai.ValueType.Mark:
                     return ValueType.Rip;
-                case IFace.Sheelai.ValueType.ImageFromFile:
-                    return ValueType.ImageFromFile;
+                case IFace.Sheelai.ValueType.PageNumber:
+                    return ValueType.PageNumber;
                 default:
                     throw new NotImplementedException();
             }
@@ -371,16 +372,16 @@ namespace Ixvera.Ctlrsvc.SheelaI
         {
             switch (markCategory)
             {
-                case IFace.Sheelai.MarkCategory.Bottom:
-                    return MarkCategory.Bottom;
-                case IFace.Sheelai.MarkCategory.CropMark:
-                    return MarkCategory.CropMark;
-                case IFace.Sheelai.MarkCategory.ImageMark:
-                    return MarkCategory.ImageMark;
-                case IFace.Sheelai.MarkCategory.None:
-                    return MarkCategory.None;
-                case IFace.Sheelai.MarkCategory.Top:
-                    return MarkCategory.Top;
+                case IFace.Sheelai.MarkCategory.Trim:
+                    return MarkCategory.Trim;
+                case IFace.Sheelai.MarkCategory.Stitch:
+                    return MarkCategory.Stitch;
+                case IFace.Sheelai.MarkCategory.Cut:
+                    return MarkCategory.Cut;
+                case IFace.Sheelai.MarkCategory.Fold:
+                    return MarkCategory.Fold;
+                case IFace.Sheelai.MarkCategory.Punch:
+                    return MarkCategory.Punch;
                 default:
                     throw new NotImplementedException();
             }
@@ -428,9 +429,9 @@ namespace Ixvera.Ctlrsvc.SheelaI
         {
             switch (alignment)
             {
-                case AlignmentVertical.Middle:
+                case AlignmentVertical.Center:
                     return VerticalAlignment.Middelbottom;
-                case AlignmentVertical.Under:
+                case AlignmentVertical.Bottom:
                     return VerticalAlignment.Under;
                 case AlignmentVertical.Top:
                     return VerticalAlignment.Top;
@@ -516,7 +517,7 @@ namespace Ixvera.Ctlrsvc.SheelaI
                     sheetFace.Size = FromSheelaI(sheet.MediaDescription.Size);
                     // Same swap as for a whole sheet: media fed long edge first exchanges width
                     // and height of the sheet face, while the leaf size above is left as given.
-                    if (sheet.MediaFeedEdge == MediaFeedEdge.LEDF)
+                    if (sheet.MediaFeedEdge == MediaFeedEdge.Lef)
                     {
                         sheetFace.Size = sheetFace.Size.Swapped();
                     }
@@ -536,7 +537,7 @@ namespace Ixvera.Ctlrsvc.SheelaI
                     sheetFace.SheetMarks = FromSheelaI(sheet.SheetMarksBack);
                     sheetFace.Color = FromSheelaI(sheet.MediaColor);
                     sheetFace.Size = FromSheelaI(sheet.MediaDescription.Size);
-                    if (sheet.MediaFeedEdge == MediaFeedEdge.LEDF)
+                    if (sheet.MediaFeedEdge == MediaFeedEdge.Lef)
                     {
                         sheetFace.Size = sheetFace.Size.Swapped();
                     }
@@ -565,7 +566,7 @@ namespace Ixvera.Ctlrsvc.SheelaI
                     sheetFace.SheetMarks = FromSheelaI(sheet.SheetMarksFront);
                     sheetFace.Color = FromSheelaI(sheet.MediaColor);
                     sheetFace.Size = FromSheelaI(sheet.MediaDescription.Size);
-                    if (sheet.MediaFeedEdge == MediaFeedEdge.LEDF)
+                    if (sheet.MediaFeedEdge == MediaFeedEdge.Lef)
                     {
                         sheetFace.Size = sheetFace.Size.Swapped();
                     }
@@ -584,7 +585,7 @@ namespace Ixvera.Ctlrsvc.SheelaI
                     sheetFace.SheetMarks = FromSheelaI(sheet.SheetMarksBack);
                     sheetFace.Color = FromSheelaI(sheet.MediaColor);
                     sheetFace.Size = FromSheelaI(sheet.MediaDescription.Size);
-                    if (sheet.MediaFeedEdge == MediaFeedEdge.LEDF)
+                    if (sheet.MediaFeedEdge == MediaFeedEdge.Lef)
                     {
                         sheetFace.Size = sheetFace.Size.Swapped();
                     }
@@ -604,16 +605,16 @@ namespace Ixvera.Ctlrsvc.SheelaI
         {
 	        switch (positioning)
 	        {
-		        case IFace.Sheelai.SpreadPositioning.AllToRight:
-			        return SpreadPositioning.AllToRight;
-		        case IFace.Sheelai.SpreadPositioning.Centered:
-			        return SpreadPositioning.Centered;
-		        case IFace.Sheelai.SpreadPositioning.CenteredBrokenImposition:
-			        return SpreadPositioning.CenteredBrokenImposition;
-		        case IFace.Sheelai.SpreadPositioning.BindingPageNearestLeft:
-			        return SpreadPositioning.BindingPageNearestLeft;
-		        case IFace.Sheelai.SpreadPositioning.BindingPageOwn:
-			        return SpreadPositioning.BindingPageOwn;
+		        case IFace.Sheelai.SpreadPositioning.LeftRight:
+			        return SpreadPositioning.LeftRight;
+		        case IFace.Sheelai.SpreadPositioning.TopBottom:
+			        return SpreadPositioning.TopBottom;
+		        case IFace.Sheelai.SpreadPositioning.RightLeft:
+			        return SpreadPositioning.RightLeft;
+		        case IFace.Sheelai.SpreadPositioning.BottomTop:
+			        return SpreadPositioning.BottomTop;
+		        case IFace.Sheelai.SpreadPositioning.TopBottomCalendar:
+			        return SpreadPositioning.TopBottomCalendar;
 		        default:
 			        throw new InvalidOperationException("Unknown SpreadPositioning" + positioning.ToString());
 	        }
@@ -623,16 +624,16 @@ namespace Ixvera.Ctlrsvc.SheelaI
         {
 	        switch (positioning)
 	        {
-		        case SpreadPositioning.AllToRight:
-					return IFace.Sheelai.SpreadPositioning.AllToRight;
-				case SpreadPositioning.BindingPageNearestLeft:
-					return IFace.Sheelai.SpreadPositioning.BindingPageNearestLeft;
-				case SpreadPositioning.BindingPageOwn:
-					return IFace.Sheelai.SpreadPositioning.BindingPageOwn;
-		        case SpreadPositioning.Centered:
-					return IFace.Sheelai.SpreadPositioning.Centered;
-		        case SpreadPositioning.CenteredBrokenImposition:
-					return IFace.Sheelai.SpreadPositioning.CenteredBrokenImposition; 
+		        case SpreadPositioning.LeftRight:
+					return IFace.Sheelai.SpreadPositioning.LeftRight;
+				case SpreadPositioning.BottomTop:
+					return IFace.Sheelai.SpreadPositioning.BottomTop;
+				case SpreadPositioning.TopBottomCalendar:
+					return IFace.Sheelai.SpreadPositioning.TopBottomCalendar;
+		        case SpreadPositioning.TopBottom:
+					return IFace.Sheelai.SpreadPositioning.TopBottom;
+		        case SpreadPositioning.RightLeft:
+					return IFace.Sheelai.SpreadPositioning.RightLeft; 
 				default:
 					throw new InvalidOperationException("Unknown SpreadPositioning" + positioning.ToString());
 	        }
