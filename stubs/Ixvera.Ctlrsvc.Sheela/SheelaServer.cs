@@ -25,6 +25,7 @@ namespace Ixvera.Ctlrsvc.Sheela
             instruction.Type = IFace.Sheelai.ValueType.PdlPage;
             instruction.PdlPageId = id;
             instruction.Size = new Size(settings.MediaDescription.Size);
+            instruction.Transformation = new Transformation() { A = 1, D = 1 };
             Sheet sheet = new Sheet();
             sheet.MediaDescription = new MediaDescription(settings.MediaDescription);
             sheet.MediaFeedEdge = settings.MediaFeedEdge;
