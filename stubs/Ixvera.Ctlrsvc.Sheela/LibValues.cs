@@ -1,5 +1,4 @@
 // Stands in for the Sheela renderer's types: the value types of Sheela.Lib.Values that the adapter calls.
-using System;
 
 namespace Ixvera.Ctlrsvc.Sheela.Lib.Values
 {

@@ -1,6 +1,5 @@
 // Plain stand-in for the Sheela renderer: it draws each face as a rectangle filled with its colour and each
 // render instruction as an outline placed by its transformation, as a small SVG document in points.
-using System;
 using System.Collections.Generic;
 using System.Globalization;
 using System.IO;
