@@ -35,6 +35,8 @@ namespace Ixvera.IFace.Sheelai {
 					var item = new PdlPages(pdlPages);
 					PdlPagesList.Add(item);
 				}
+			} else {
+				PdlPagesList = null;
 			}
 			DeliversetSettingsIndex = orig.DeliversetSettingsIndex;
 		}
@@ -97,7 +99,7 @@ namespace Ixvera.IFace.Sheelai {
 				builder.Append("; pdl_pages_list='none'");
 			} else {
 				builder.Append("; pdl_pages_list=");
-				builder.Append(PdlPagesList.ToString());
+				builder.Append("[" + string.Join(", ", PdlPagesList) + "]");
 			}
 			return builder.ToString();
 		}

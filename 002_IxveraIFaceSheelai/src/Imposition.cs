@@ -38,7 +38,7 @@ namespace Ixvera.IFace.Sheelai
 
     /// <summary>
     /// Index is copied by value; the list and nested objects are cloned. A null list in the
-    /// original leaves the copy with a new empty list.
+    /// original stays null in the copy.
     /// </summary>
     public Imposition(Imposition orig)
     {
@@ -51,6 +51,10 @@ namespace Ixvera.IFace.Sheelai
           Ixvera.IFace.Sheelai.RenderInstruction copy = new Ixvera.IFace.Sheelai.RenderInstruction(item);
           this.RenderInstructions.Add(copy);
         }
+      }
+      else
+      {
+        this.RenderInstructions = null;
       }
 
       Ixvera.IFace.Sheelai.Transformation orig_CtmToSheet = orig.CtmToSheet;
@@ -159,8 +163,8 @@ namespace Ixvera.IFace.Sheelai
       if (RenderInstructions != null)
       {
         builder.Append("; render_instructions=");
-        // List<T>.ToString prints the type name, not the instructions.
-        builder.Append(RenderInstructions.ToString());
+        // The instructions are printed in brackets, separated by commas.
+        builder.Append("[" + string.Join(", ", RenderInstructions) + "]");
       }
       else
       {

@@ -38,19 +38,18 @@ namespace Ixvera.IFace.Sheelai {
 		/// </summary>
 		public JobModel(JobModel orig) {
 			// The lists are rebuilt element by element with copy constructors, so modifying the
-			// copy never affects the original's elements. A null list stays as the empty default
-			// instead of becoming null.
+			// copy never affects the original's elements. A null list stays null.
 			JobId = orig.JobId;
 			var job_settings = orig.JobSettings;
 			JobSettings = job_settings == null ? null : new JobSettings(job_settings);
-			// When orig has a null list, the initializer's new empty list is kept. A copy of a
-			// model with null lists therefore does not compare equal to it.
 			if (orig.UniqueDeliversetSettings != null) {
 				UniqueDeliversetSettings = new List<DeliversetSettings>(orig.UniqueDeliversetSettings.Count);
 				foreach (var deliversetSettings in orig.UniqueDeliversetSettings) {
 					var item = new DeliversetSettings(deliversetSettings);
 					UniqueDeliversetSettings.Add(item);
 				}
+			} else {
+				UniqueDeliversetSettings = null;
 			}
 			if (orig.UniquePdlPageSettings != null) {
 				UniquePdlPageSettings = new List<PdlPageSettings>(orig.UniquePdlPageSettings.Count);
@@ -58,6 +57,8 @@ namespace Ixvera.IFace.Sheelai {
 					var item = new PdlPageSettings(pdlPageSettings);
 					UniquePdlPageSettings.Add(item);
 				}
+			} else {
+				UniquePdlPageSettings = null;
 			}
 			if (orig.Deliversets != null) {
 				Deliversets = new List<DeliversetDescription>(orig.Deliversets.Count);
@@ -65,6 +66,8 @@ namespace Ixvera.IFace.Sheelai {
 					var item = new DeliversetDescription(deliverset);
 					Deliversets.Add(item);
 				}
+			} else {
+				Deliversets = null;
 			}
 		}
 
@@ -150,7 +153,7 @@ namespace Ixvera.IFace.Sheelai {
 		}
 
 		/// <summary>
-		/// List members print with List.ToString, which gives the type name, not the items.
+		/// List members print their items in brackets, separated by commas.
 		/// </summary>
 		public override string ToString() {
 			var builder = new System.Text.StringBuilder();
@@ -167,19 +170,19 @@ namespace Ixvera.IFace.Sheelai {
 				builder.Append("; unique_deliverset_settings='none'");
 			} else {
 				builder.Append("; unique_deliverset_settings=");
-				builder.Append(UniqueDeliversetSettings.ToString());
+				builder.Append("[" + string.Join(", ", UniqueDeliversetSettings) + "]");
 			}
 			if (UniquePdlPageSettings == null) {
 				builder.Append("; unique_pdl_page_settings='none'");
 			} else {
 				builder.Append("; unique_pdl_page_settings=");
-				builder.Append(UniquePdlPageSettings.ToString());
+				builder.Append("[" + string.Join(", ", UniquePdlPageSettings) + "]");
 			}
 			if (Deliversets == null) {
 				builder.Append("; deliversets='none'");
 			} else {
 				builder.Append("; deliversets=");
-				builder.Append(Deliversets.ToString());
+				builder.Append("[" + string.Join(", ", Deliversets) + "]");
 			}
 			return builder.ToString();
 		}

@@ -35,6 +35,8 @@ namespace Ixvera.IFace.Sheelai {
 					var item = pageId;
 					PdlPageIds.Add(item);
 				}
+			} else {
+				PdlPageIds = null;
 			}
 			PdlPageSettingsIndex = orig.PdlPageSettingsIndex;
 		}
@@ -90,7 +92,7 @@ namespace Ixvera.IFace.Sheelai {
 				builder.Append("; pdl_page_ids='none'");
 			} else {
 				builder.Append("; pdl_page_ids=");
-				builder.Append(PdlPageIds.ToString());
+				builder.Append("[" + string.Join(", ", PdlPageIds) + "]");
 			}
 			builder.Append("; pdl_page_settings_index=");
 			builder.Append(PdlPageSettingsIndex.ToString());

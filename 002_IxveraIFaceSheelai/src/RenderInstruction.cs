@@ -197,8 +197,8 @@ builder.Append("; transformation='none'");
 }
 if (TransformationInSteps != null) {
 builder.Append("; transformation_in_steps=");
-// List ToString prints the type name, not the steps.
-builder.Append(TransformationInSteps.ToString());
+// The steps are printed in brackets, separated by commas.
+builder.Append("[" + string.Join(", ", TransformationInSteps) + "]");
 } else {
 builder.Append("; transformation_in_steps='none'");
 }

@@ -94,6 +94,8 @@ public Sheet(Sheet orig) {
 		foreach ( System.Int32 orig_UnusedPdlPageIds_elem in orig.UnusedPdlPageIds ) {
 			UnusedPdlPageIds.Add(orig_UnusedPdlPageIds_elem);
 		}
+	} else {
+		UnusedPdlPageIds = null;
 	}
 	Imposition orig_Front = orig.Front;
 	Front = orig_Front == null ? null : new Imposition(orig_Front);
@@ -220,8 +222,8 @@ public override string ToString() {
 	}
 	if ( UnusedPdlPageIds != null ) { 
 		sb.Append("; unused_pdl_page_ids=");
-		// Appends List.ToString(), which gives the type name, not the ids.
-		sb.Append(UnusedPdlPageIds.ToString());
+		// Appends the ids in brackets, separated by commas.
+		sb.Append("[" + string.Join(", ", UnusedPdlPageIds) + "]");
 	} else {
 		sb.Append("; unused_pdl_page_ids='none'");
 	}

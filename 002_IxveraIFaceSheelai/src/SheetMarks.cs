@@ -27,7 +27,7 @@ namespace Ixvera.IFace.Sheelai
 
     /// <summary>
     /// Clones each render instruction so the lists are independent. If the original's list is null,
-    /// the copy keeps the empty list set by the field initializer, not null.
+    /// the copy's list is null too.
     /// </summary>
     public SheetMarks(SheetMarks orig)
     {
@@ -39,6 +39,10 @@ namespace Ixvera.IFace.Sheelai
           Ixvera.IFace.Sheelai.RenderInstruction copy = new Ixvera.IFace.Sheelai.RenderInstruction(item);
           this.RenderInstructions.Add(copy);
         }
+      }
+      else
+      {
+        this.RenderInstructions = null;
       }
 
       Ixvera.IFace.Sheelai.Transformation orig_CtmToSheet = orig.CtmToSheet;
@@ -121,8 +125,8 @@ namespace Ixvera.IFace.Sheelai
       if (RenderInstructions != null)
       {
         builder.Append("; render_instructions=");
-        // List<T>.ToString prints the type name, not the items.
-        builder.Append(RenderInstructions.ToString());
+        // The items are printed in brackets, separated by commas.
+        builder.Append("[" + string.Join(", ", RenderInstructions) + "]");
       }
       else
       {

@@ -17,6 +17,7 @@ namespace Sheelai.Tests
             Assert.Equal(sheet.GetHashCode(), sheetCopy.GetHashCode());
             Assert.True(job.Equals(jobCopy));
             Assert.Equal(job.GetHashCode(), jobCopy.GetHashCode());
+            Assert.Equal(job.Deliversets[0].PdlPagesList[0].GetHashCode(), jobCopy.Deliversets[0].PdlPagesList[0].GetHashCode());
 
             sheetCopy.Front.RenderInstructions[0].MarkType.MarkId = "other";
             jobCopy.Deliversets[0].PdlPagesList[0].PdlPageIds[1] = 3;

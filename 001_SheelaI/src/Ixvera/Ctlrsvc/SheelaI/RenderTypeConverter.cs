@@ -450,6 +450,7 @@ namespace Ixvera.Ctlrsvc.SheelaI
         {
             return new Sheela.RenderValues.Imposition
                        {
+                           Index = imposition.Index,
                            ClipPath = FromSheelaI(imposition.ClipPath),
                            CtmToSheet = FromSheelaI(imposition.CtmToSheet),
                            RenderInstructions = FromSheelaI(imposition.RenderInstructions)
