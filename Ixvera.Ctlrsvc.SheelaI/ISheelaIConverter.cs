@@ -9,6 +9,6 @@ namespace Ixvera.Ctlrsvc.SheelaI
     public interface ISheelaIConverter
     {
         SheetRendering FromSheelaI(Sheet sheet);
-        SpreadRendering FromSheelaI(Spread sheet);
+        SpreadRendering FromSheelaI(Spread spread);
     }
 }

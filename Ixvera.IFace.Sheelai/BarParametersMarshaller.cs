@@ -24,9 +24,9 @@ public static class BarParametersMarshaller {
         Ixvera.IFace.Sheelai.StringMarshaller.Encode(toSend, item.Name, ch);
         // Size is required on the wire, unlike what the class allows, so a null Size is caught
         // here by the assert.
-        var slot0 = item.Size;
-        Ixvera.Proglibs.Dus.Dus.Assert(slot0 != null, "Marshalling error: Non-optional element 'item.Size' in struct 'BarParameters' is null!", "C:\\agent03\\_work\\1\\b\\Release_x64\\interfaces\\InterMediates\\sheelai.ifcodegen\\generated\\cs2\\sheelai\\csharp2\\src\\BarParametersMarshaller.cs", 36, "Encode");
-        Ixvera.IFace.Sheelai.SizeMarshaller.Encode(toSend, slot0, ch);
+        var size = item.Size;
+        Ixvera.Proglibs.Dus.Dus.Assert(size != null, "Marshalling error: Non-optional element 'item.Size' in struct 'BarParameters' is null!", "C:\\agent03\\_work\\1\\b\\Release_x64\\interfaces\\InterMediates\\sheelai.ifcodegen\\generated\\cs2\\sheelai\\csharp2\\src\\BarParametersMarshaller.cs", 36, "Encode");
+        Ixvera.IFace.Sheelai.SizeMarshaller.Encode(toSend, size, ch);
         Ixvera.IFace.Sheelai.SheetEdgeMarshaller.Encode(toSend, item.Edge, ch);
         Ixvera.IFace.Sheelai.AlignmentHorizontalMarshaller.Encode(toSend, item.Alignment, ch);
     }

@@ -17,9 +17,9 @@ namespace Ixvera.IFace.Sheelai
 		public Cover(Cover orig)
 		{
 			CoverPlexity = orig.CoverPlexity;
-			MediaDescription tmp124 = orig.CoverMedia;
+			MediaDescription orig_CoverMedia = orig.CoverMedia;
 			// Deep copy, so editing the copy's media never changes the original's.
-			CoverMedia = tmp124 == null ? null : new MediaDescription(tmp124);
+			CoverMedia = orig_CoverMedia == null ? null : new MediaDescription(orig_CoverMedia);
 		}
 
 		public override int GetHashCode()

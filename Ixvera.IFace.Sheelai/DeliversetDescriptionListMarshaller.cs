@@ -17,10 +17,10 @@ public static class DeliversetDescriptionListMarshaller {
     public static void Encode(BinaryWriter toSend, List<DeliversetDescription> deliversetDescriptionList, ConnectionHandler ch) {
         // Copies the list first so the written count and descriptions cannot drift apart if the
         // source changes.
-        var slot0 = new List<DeliversetDescription>(deliversetDescriptionList);
-        var nbrRecords = slot0.Count;
+        var snapshot = new List<DeliversetDescription>(deliversetDescriptionList);
+        var nbrRecords = snapshot.Count;
         toSend.Write(nbrRecords);
-        foreach (var item in slot0) {
+        foreach (var item in snapshot) {
             DeliversetDescriptionMarshaller.Encode(toSend, item, ch);
         }
     }

@@ -17,10 +17,10 @@ public static class DeliversetSettingsListMarshaller {
     public static void Encode(BinaryWriter toSend, List<DeliversetSettings> deliversetSettingsList, ConnectionHandler ch) {
         // Copies the list first so the written count and entries cannot drift apart if the source
         // changes.
-        var slot0 = new List<DeliversetSettings>(deliversetSettingsList);
-        var nbrRecords = slot0.Count;
+        var snapshot = new List<DeliversetSettings>(deliversetSettingsList);
+        var nbrRecords = snapshot.Count;
         toSend.Write(nbrRecords);
-        foreach (var item in slot0) {
+        foreach (var item in snapshot) {
             DeliversetSettingsMarshaller.Encode(toSend, item, ch);
         }
     }

@@ -20,16 +20,16 @@ public static class PageNumberParametersMarshaller {
 
     public static void Encode(BinaryWriter toSend, Ixvera.IFace.Sheelai.PageNumberParameters item, ConnectionHandler ch)
     {
-        var slot0 = item.StartingPageNumber;
+        var startingPageNumber = item.StartingPageNumber;
         // The flag is always written so the reader knows whether an int follows.
-        toSend.Write(slot0.HasValue);
-        if (slot0.HasValue) {
-            Ixvera.IFace.Sheelai.IntMarshaller.Encode(toSend, slot0.Value, ch);
+        toSend.Write(startingPageNumber.HasValue);
+        if (startingPageNumber.HasValue) {
+            Ixvera.IFace.Sheelai.IntMarshaller.Encode(toSend, startingPageNumber.Value, ch);
         }
-        var slot1 = item.Alignment;
+        var alignment = item.Alignment;
         // Alignment has no presence flag, so it must not be null when encoding.
-        Ixvera.Proglibs.Dus.Dus.Assert(slot1 != null, "Marshalling error: Non-optional element 'item.Alignment' in struct 'PageNumberParameters' is null!", "C:\\agent03\\_work\\1\\b\\Release_x64\\interfaces\\InterMediates\\sheelai.ifcodegen\\generated\\cs2\\sheelai\\csharp2\\src\\PageNumberParametersMarshaller.cs", 39, "Encode");
-        Ixvera.IFace.Sheelai.AlignmentMarshaller.Encode(toSend, slot1, ch);
+        Ixvera.Proglibs.Dus.Dus.Assert(alignment != null, "Marshalling error: Non-optional element 'item.Alignment' in struct 'PageNumberParameters' is null!", "C:\\agent03\\_work\\1\\b\\Release_x64\\interfaces\\InterMediates\\sheelai.ifcodegen\\generated\\cs2\\sheelai\\csharp2\\src\\PageNumberParametersMarshaller.cs", 39, "Encode");
+        Ixvera.IFace.Sheelai.AlignmentMarshaller.Encode(toSend, alignment, ch);
     }
 
     public static Ixvera.IFace.Sheelai.PageNumberParameters Decode(BinaryReader data, ConnectionHandler ch)

@@ -16,10 +16,10 @@ public static class PdlPageIdListMarshaller {
     }
     public static void Encode(BinaryWriter toSend, List<int> pdlPageIdList, ConnectionHandler ch) {
         // Snapshot keeps the written count and items consistent if the source list changes.
-        var slot0 = new List<int>(pdlPageIdList);
-        var nbrRecords = slot0.Count;
+        var snapshot = new List<int>(pdlPageIdList);
+        var nbrRecords = snapshot.Count;
         toSend.Write(nbrRecords);
-        foreach (var item in slot0) {
+        foreach (var item in snapshot) {
             IntMarshaller.Encode(toSend, item, ch);
         }
     }

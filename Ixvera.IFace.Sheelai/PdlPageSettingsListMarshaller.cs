@@ -17,10 +17,10 @@ public static class PdlPageSettingsListMarshaller {
     public static void Encode(BinaryWriter toSend, List<PdlPageSettings> pdlPageSettingsList, ConnectionHandler ch) {
         // Copies the list first so the written count and entries cannot drift apart if the source
         // changes.
-        var slot0 = new List<PdlPageSettings>(pdlPageSettingsList);
-        var nbrRecords = slot0.Count;
+        var snapshot = new List<PdlPageSettings>(pdlPageSettingsList);
+        var nbrRecords = snapshot.Count;
         toSend.Write(nbrRecords);
-        foreach (var item in slot0) {
+        foreach (var item in snapshot) {
             PdlPageSettingsMarshaller.Encode(toSend, item, ch);
         }
     }

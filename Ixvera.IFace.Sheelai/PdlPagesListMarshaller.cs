@@ -17,10 +17,10 @@ public static class PdlPagesListMarshaller {
     public static void Encode(BinaryWriter toSend, List<Ixvera.IFace.Sheelai.PdlPages> pdlPagesList, ConnectionHandler ch) {
         // Snapshot so the count written matches the items written even if the caller's list
         // changes meanwhile.
-        var slot0 = new List<Ixvera.IFace.Sheelai.PdlPages>(pdlPagesList);
-        var nbrRecords = slot0.Count;
+        var snapshot = new List<Ixvera.IFace.Sheelai.PdlPages>(pdlPagesList);
+        var nbrRecords = snapshot.Count;
         toSend.Write(nbrRecords);
-        foreach (var item in slot0) {
+        foreach (var item in snapshot) {
             PdlPagesMarshaller.Encode(toSend, item, ch);
         }
     }

@@ -19,11 +19,11 @@ public static class PdlPagesMarshaller {
 
     public static void Encode(BinaryWriter toSend, Ixvera.IFace.Sheelai.PdlPages item, ConnectionHandler ch)
     {
-        var slot0 = item.PdlPageIds;
+        var pdlPageIds = item.PdlPageIds;
         // The id list is not optional; a null here is reported through the assert before the list
         // encoder is reached.
-        Ixvera.Proglibs.Dus.Dus.Assert(slot0 != null, "Marshalling error: Non-optional element 'item.PdlPageIds' in struct 'PdlPages' is null!", "C:\\agent03\\_work\\1\\b\\Release_x64\\interfaces\\InterMediates\\sheelai.ifcodegen\\generated\\cs2\\sheelai\\csharp2\\src\\PdlPagesMarshaller.cs", 33, "Encode");
-        Ixvera.IFace.Sheelai.PdlPageIdListMarshaller.Encode(toSend, slot0, ch);
+        Ixvera.Proglibs.Dus.Dus.Assert(pdlPageIds != null, "Marshalling error: Non-optional element 'item.PdlPageIds' in struct 'PdlPages' is null!", "C:\\agent03\\_work\\1\\b\\Release_x64\\interfaces\\InterMediates\\sheelai.ifcodegen\\generated\\cs2\\sheelai\\csharp2\\src\\PdlPagesMarshaller.cs", 33, "Encode");
+        Ixvera.IFace.Sheelai.PdlPageIdListMarshaller.Encode(toSend, pdlPageIds, ch);
         Ixvera.IFace.Sheelai.IntMarshaller.Encode(toSend, item.PdlPageSettingsIndex, ch);
     }
 

@@ -16,10 +16,10 @@ public static class SheetListMarshaller {
     }
     public static void Encode(BinaryWriter toSend, List<Sheet> sheetList, ConnectionHandler ch) {
         // Snapshot so the count prefix always matches the number of sheets written.
-        var slot0 = new List<Sheet>(sheetList);
-        var nbrRecords = slot0.Count;
+        var snapshot = new List<Sheet>(sheetList);
+        var nbrRecords = snapshot.Count;
         toSend.Write(nbrRecords);
-        foreach (var item in slot0) {
+        foreach (var item in snapshot) {
             SheetMarshaller.Encode(toSend, item, ch);
         }
     }

@@ -16,10 +16,10 @@ public static class SpreadListMarshaller {
     }
     public static void Encode(BinaryWriter toSend, List<Spread> spreadList, ConnectionHandler ch) {
         // Snapshot so the count prefix always matches the number of spreads written.
-        var slot0 = new List<Spread>(spreadList);
-        var nbrRecords = slot0.Count;
+        var snapshot = new List<Spread>(spreadList);
+        var nbrRecords = snapshot.Count;
         toSend.Write(nbrRecords);
-        foreach (var item in slot0) {
+        foreach (var item in snapshot) {
             SpreadMarshaller.Encode(toSend, item, ch);
         }
     }
