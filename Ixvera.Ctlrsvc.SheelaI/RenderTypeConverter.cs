@@ -75,15 +75,13 @@ namespace Ixvera.Ctlrsvc.SheelaI
             {
                 return null;
             }
-            var si = new IFace.Sheelai.Imposition
+            return new IFace.Sheelai.Imposition
                          {
                              ClipPath = ToSheelaI(impos.ClipPath),
                              CtmToSheet = ToSheelaI(impos.CtmToSheet),
                              RenderInstructions = impos.RenderInstructions.Select(ToSheelaI).ToList(),
                              Index = impos.Index
                          };
-
-            return si;
         }
 
         /// <summary>
@@ -93,7 +91,7 @@ namespace Ixvera.Ctlrsvc.SheelaI
         /// </summary>
         private IFace.Sheelai.RenderInstruction ToSheelaI(Sheela.RenderValues.RenderInstruction arg)
         {
-            var instruction = new IFace.Sheelai.RenderInstruction
+            return new IFace.Sheelai.RenderInstruction
                                   {
                                       ClipPath = ToSheelaI(arg.ClipPath)
                                                  ?? new IFace.Sheelai.Rectangle(),
@@ -106,7 +104,6 @@ namespace Ixvera.Ctlrsvc.SheelaI
                                       Type = ToSheelaI(arg.Type),
                                       PageNumber = ToSheelaI(arg.PageNumber)
                                   };
-            return instruction;
         }
 
         /// <summary>
@@ -495,8 +492,7 @@ namespace Ixvera.Ctlrsvc.SheelaI
         /// </summary>
         public SpreadRendering FromSheelaI(Spread spread)
         {
-	        var sPositioning = FromSheelaISpreadPositioning(spread.Positioning);
-            var spreadRendering = new SpreadRendering { Positioning = sPositioning, ShowSeparate = spread.SpreadsSeparated };
+            var spreadRendering = new SpreadRendering { Positioning = FromSheelaISpreadPositioning(spread.Positioning), ShowSeparate = spread.SpreadsSeparated };
             if (spread.HasFirstLeafFace)
             {
                 spreadRendering.First = new LeafFace();

@@ -26,10 +26,10 @@ namespace Ixvera.IFace.Sheelai
 			Name = orig.Name;
 			Description = orig.Description;
 			Color = orig.Color;
-			Size tmp133 = orig.Size;
+			Size orig_Size = orig.Size;
 			// Strings are shared because they are immutable; Size is deep-copied so the copies
 			// stay independent.
-			Size = tmp133 == null ? null : new Size(tmp133);
+			Size = orig_Size == null ? null : new Size(orig_Size);
 			Weight = orig.Weight;
 			Tab = orig.Tab;
 			Insert = orig.Insert;
@@ -76,15 +76,13 @@ namespace Ixvera.IFace.Sheelai
 
 		public static bool operator ==(MediaDescription lhs, MediaDescription rhs)
 		{
-			const bool ret = true;
 			if (ReferenceEquals(lhs, rhs))
 				return true;
 			// Cast to object so the null check does not call this operator again.
 			if ((object)lhs == null || (object)rhs == null)
 				return false;
 
-			return ret
-				&& lhs.Name == rhs.Name
+			return lhs.Name == rhs.Name
 				&& lhs.Description == rhs.Description
 				&& lhs.Color == rhs.Color
 				&& lhs.Size == rhs.Size

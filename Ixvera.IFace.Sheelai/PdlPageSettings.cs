@@ -35,26 +35,26 @@ namespace Ixvera.IFace.Sheelai
 
 		public PdlPageSettings(PdlPageSettings orig)
 		{
-			ContentParameters tmp125 = orig.ContentParameters;
+			ContentParameters orig_ContentParameters = orig.ContentParameters;
 			// Every reference member is copied with its copy constructor, so the new object shares
 			// no mutable parts with the original.
-			ContentParameters = tmp125 == null ? null : new ContentParameters(tmp125);
+			ContentParameters = orig_ContentParameters == null ? null : new ContentParameters(orig_ContentParameters);
 			MediaFeedEdge = orig.MediaFeedEdge;
-			MediaDescription tmp126 = orig.MediaDescription;
-			MediaDescription = tmp126 == null ? null : new MediaDescription(tmp126);
+			MediaDescription orig_MediaDescription = orig.MediaDescription;
+			MediaDescription = orig_MediaDescription == null ? null : new MediaDescription(orig_MediaDescription);
 			ContentOrientation = orig.ContentOrientation;
-			Punching tmp127 = orig.Punching;
-			Punching = tmp127 == null ? null : new Punching(tmp127);
-			Folding tmp128 = orig.Folding;
-			Folding = tmp128 == null ? null : new Folding(tmp128);
-			Point tmp129 = orig.FrontPageOffset;
-			FrontPageOffset = tmp129 == null ? null : new Point(tmp129);
-			Point tmp130 = orig.BackPageOffset;
-			BackPageOffset = tmp130 == null ? null : new Point(tmp130);
-			Point tmp131 = orig.FrontImpositionOffset;
-			FrontImpositionOffset = tmp131 == null ? null : new Point(tmp131);
-			Point tmp132 = orig.BackImpositionOffset;
-			BackImpositionOffset = tmp132 == null ? null : new Point(tmp132);
+			Punching orig_Punching = orig.Punching;
+			Punching = orig_Punching == null ? null : new Punching(orig_Punching);
+			Folding orig_Folding = orig.Folding;
+			Folding = orig_Folding == null ? null : new Folding(orig_Folding);
+			Point orig_FrontPageOffset = orig.FrontPageOffset;
+			FrontPageOffset = orig_FrontPageOffset == null ? null : new Point(orig_FrontPageOffset);
+			Point orig_BackPageOffset = orig.BackPageOffset;
+			BackPageOffset = orig_BackPageOffset == null ? null : new Point(orig_BackPageOffset);
+			Point orig_FrontImpositionOffset = orig.FrontImpositionOffset;
+			FrontImpositionOffset = orig_FrontImpositionOffset == null ? null : new Point(orig_FrontImpositionOffset);
+			Point orig_BackImpositionOffset = orig.BackImpositionOffset;
+			BackImpositionOffset = orig_BackImpositionOffset == null ? null : new Point(orig_BackImpositionOffset);
 			Rotate180 = orig.Rotate180;
 			Preimposed = orig.Preimposed;
 			LastPageOfLeaf = orig.LastPageOfLeaf;
@@ -123,16 +123,13 @@ namespace Ixvera.IFace.Sheelai
 
 		public static bool operator ==(PdlPageSettings lhs, PdlPageSettings rhs)
 		{
-			// Always true; it only anchors the && chain that follows.
-			const bool ret = true;
 			if (ReferenceEquals(lhs, rhs))
 				return true;
 			// Cast to object so the null check does not call this operator again.
 			if ((object)lhs == null || (object)rhs == null)
 				return false;
 
-			return ret
-				&& lhs.ContentParameters == rhs.ContentParameters
+			return lhs.ContentParameters == rhs.ContentParameters
 				&& lhs.MediaFeedEdge == rhs.MediaFeedEdge
 				&& lhs.MediaDescription == rhs.MediaDescription
 				&& lhs.ContentOrientation == rhs.ContentOrientation

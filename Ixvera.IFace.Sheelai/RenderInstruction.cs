@@ -70,22 +70,10 @@ var newElem = new DebugTransformation(i);
 this.TransformationInSteps.Add(newElem);
 }
 }
-{
-var v = orig.Type;
-this.Type = v;
-}
-{
-int? v = orig.PdlPageId;
-this.PdlPageId = v;
-}
-{
-var v = orig.ColorBarName;
-this.ColorBarName = v;
-}
-{
-var v = orig.InfoBarName;
-this.InfoBarName = v;
-}
+this.Type = orig.Type;
+this.PdlPageId = orig.PdlPageId;
+this.ColorBarName = orig.ColorBarName;
+this.InfoBarName = orig.InfoBarName;
 {
 var v = orig.MarkType;
 this.MarkType = (v == null ? null : new MarkType(v));

@@ -59,9 +59,9 @@ namespace Ixvera.IFace.Sheelai
             moduleNames.Add("sheelai");
      ConnectionHandler connectionHandler = sInstance.ConnectImpl("SHEELAI", host, moduleNames);
             ByteStream toSend = connectionHandler.Allocate(sizeof(int)+sizeof(byte)+sizeof(int));
-            IntMarshaller.Encode(toSend.Writer, (int)(0), connectionHandler);
-            ByteMarshaller.Encode(toSend.Writer, (byte)(0), connectionHandler);
-            IntMarshaller.Encode(toSend.Writer, (int)(0), connectionHandler);
+            IntMarshaller.Encode(toSend.Writer, 0, connectionHandler);
+            ByteMarshaller.Encode(toSend.Writer, 0, connectionHandler);
+            IntMarshaller.Encode(toSend.Writer, (int)FunctionID.SHEELASERVER__CONNECT, connectionHandler);
             ByteStream received = connectionHandler.Send(toSend, true);
             ISheelaServer val = SheelaServerMarshaller.Decode(received.Reader, connectionHandler);
             string serverVersion = StringMarshaller.Decode(received.Reader, connectionHandler);

@@ -99,7 +99,7 @@ namespace Ixvera.IFace.Sheelai
                         // This amount is the proxy's accumulated mReferenceCount. The connection
                         // handler decides when the stub may be dropped.
                         int amount = IntMarshaller.Decode(data.Reader, ch);
-                        DecreaseReferenceCountLocked(amount);;
+                        DecreaseReferenceCountLocked(amount);
                         // An empty reply is still sent because the proxy waits for a response.
                         returnValue = ch.Allocate(0);
                         ch.Free(data);
