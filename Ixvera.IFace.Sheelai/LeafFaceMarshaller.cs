@@ -45,8 +45,8 @@ namespace Ixvera.IFace.Sheelai
       Ixvera.IFace.Sheelai.LeafFace item = new Ixvera.IFace.Sheelai.LeafFace();
       item.Leaf = Ixvera.IFace.Sheelai.LeafMarshaller.Decode(data, ch);
       item.Face = Ixvera.IFace.Sheelai.FaceMarshaller.Decode(data, ch);
-      bool isOjbNull_ImpositionIndex = !data.ReadBoolean();
-      if (!isOjbNull_ImpositionIndex)
+      bool isObjNull_ImpositionIndex = !data.ReadBoolean();
+      if (!isObjNull_ImpositionIndex)
       {
         item.ImpositionIndex = IntMarshaller.Decode(data, ch);
       }

@@ -55,8 +55,8 @@ namespace Ixvera.IFace.Sheelai
       item.Sheet = Ixvera.IFace.Sheelai.SheetMarshaller.Decode(data, ch);
       item.Size = Ixvera.IFace.Sheelai.SizeMarshaller.Decode(data, ch);
       item.CtmToSheet = Ixvera.IFace.Sheelai.TransformationMarshaller.Decode(data, ch);
-      bool isOjbNull_LeafShapePath = !data.ReadBoolean();
-      if (!isOjbNull_LeafShapePath)
+      bool isObjNull_LeafShapePath = !data.ReadBoolean();
+      if (!isObjNull_LeafShapePath)
       {
         item.LeafShapePath = StringMarshaller.Decode(data, ch);
       }

@@ -35,7 +35,7 @@ namespace Ixvera.IFace.Sheelai
         {
             ByteStream result = null;
             // The module byte only advances past the header.
-            byte millId = ByteMarshaller.Decode(data.Reader, ch );
+            byte moduleId = ByteMarshaller.Decode(data.Reader, ch );
             int signatureId = IntMarshaller.Decode(data.Reader, ch);
             FunctionID functionId = (FunctionID) signatureId;
             switch(functionId)

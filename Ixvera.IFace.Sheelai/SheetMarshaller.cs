@@ -127,34 +127,34 @@ namespace Ixvera.IFace.Sheelai
       item.MediaDescription = Ixvera.IFace.Sheelai.MediaDescriptionMarshaller.Decode(data, ch);
       item.MediaFeedEdge = Ixvera.IFace.Sheelai.MediaFeedEdgeMarshaller.Decode(data, ch);
       // A false flag means nothing follows for this field, so reading moves on to the next field.
-      bool isOjbNull_Punching = !data.ReadBoolean();
-      if (!isOjbNull_Punching)
+      bool isObjNull_Punching = !data.ReadBoolean();
+      if (!isObjNull_Punching)
       {
         item.Punching = Ixvera.IFace.Sheelai.PunchingMarshaller.Decode(data, ch);
       }
 
-      bool isOjbNull_Folding = !data.ReadBoolean();
-      if (!isOjbNull_Folding)
+      bool isObjNull_Folding = !data.ReadBoolean();
+      if (!isObjNull_Folding)
       {
         item.Folding = Ixvera.IFace.Sheelai.FoldTypeMarshaller.Decode(data, ch);
       }
 
       item.MediaSource = Ixvera.IFace.Sheelai.MediaSourceMarshaller.Decode(data, ch);
-      bool isOjbNull_PageSource = !data.ReadBoolean();
-      if (!isOjbNull_PageSource)
+      bool isObjNull_PageSource = !data.ReadBoolean();
+      if (!isObjNull_PageSource)
       {
         item.PageSource = IntMarshaller.Decode(data, ch);
       }
 
       item.UnusedPdlPageIds = Ixvera.IFace.Sheelai.PdlPageIdListMarshaller.Decode(data, ch);
-      bool isOjbNull_Front = !data.ReadBoolean();
-      if (!isOjbNull_Front)
+      bool isObjNull_Front = !data.ReadBoolean();
+      if (!isObjNull_Front)
       {
         item.Front = Ixvera.IFace.Sheelai.ImpositionMarshaller.Decode(data, ch);
       }
 
-      bool isOjbNull_Back = !data.ReadBoolean();
-      if (!isOjbNull_Back)
+      bool isObjNull_Back = !data.ReadBoolean();
+      if (!isObjNull_Back)
       {
         item.Back = Ixvera.IFace.Sheelai.ImpositionMarshaller.Decode(data, ch);
       }
@@ -162,8 +162,8 @@ namespace Ixvera.IFace.Sheelai
       item.SheetMarksFront = Ixvera.IFace.Sheelai.SheetMarksMarshaller.Decode(data, ch);
       item.SheetMarksBack = Ixvera.IFace.Sheelai.SheetMarksMarshaller.Decode(data, ch);
       item.MediaColor = IntMarshaller.Decode(data, ch);
-      bool isOjbNull_SheetShapePath = !data.ReadBoolean();
-      if (!isOjbNull_SheetShapePath)
+      bool isObjNull_SheetShapePath = !data.ReadBoolean();
+      if (!isObjNull_SheetShapePath)
       {
         item.SheetShapePath = StringMarshaller.Decode(data, ch);
       }

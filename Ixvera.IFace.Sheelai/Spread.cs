@@ -189,14 +189,14 @@ namespace Ixvera.IFace.Sheelai
     public static Ixvera.IFace.Sheelai.Spread Decode(System.IO.BinaryReader data, ConnectionHandler ch)
     {
       Ixvera.IFace.Sheelai.Spread item = new Ixvera.IFace.Sheelai.Spread();
-      bool isOjbNull_FirstLeafFace = !data.ReadBoolean();
-      if (!isOjbNull_FirstLeafFace)
+      bool isObjNull_FirstLeafFace = !data.ReadBoolean();
+      if (!isObjNull_FirstLeafFace)
       {
         item.FirstLeafFace = Ixvera.IFace.Sheelai.LeafFaceMarshaller.Decode(data, ch);
       }
 
-      bool isOjbNull_SecondLeafFace = !data.ReadBoolean();
-      if (!isOjbNull_SecondLeafFace)
+      bool isObjNull_SecondLeafFace = !data.ReadBoolean();
+      if (!isObjNull_SecondLeafFace)
       {
         item.SecondLeafFace = Ixvera.IFace.Sheelai.LeafFaceMarshaller.Decode(data, ch);
       }

@@ -36,7 +36,7 @@ namespace Ixvera.IFace.Sheelai
         {
             ByteStream result = null;
             // The module byte is read only to advance past the header; it is not checked here.
-            byte millId = ByteMarshaller.Decode(data.Reader, ch );
+            byte moduleId = ByteMarshaller.Decode(data.Reader, ch );
             int signatureId = IntMarshaller.Decode(data.Reader, ch);
             FunctionID functionId = (FunctionID) signatureId;
             switch(functionId)
